@@ -9,8 +9,27 @@ using System.Drawing.Imaging;
 
 namespace ScreenshotAPI
 {
-    public class FShot : Form
+    public class FShot : Form, IDisposable
     {
+        /// <summary>
+        /// As an explicit interface method, this runs only through an IDisposable reference.
+        /// Form.Dispose() goes through Dispose(bool) instead.
+        /// </summary>
+        void IDisposable.Dispose()
+        {
+            if (mSound != null) mSound.Dispose();
+            if (mImage != null) mImage.Dispose();
+            if (mGrayImage != null) mGrayImage.Dispose();
+            if (mMarkerCopy != null) mMarkerCopy.Dispose();
+            if (mMarkerGraphics != null)
+            {
+                mMarkerGraphics.Flush();
+                mMarkerGraphics.Dispose();
+            }
+            SelectionPen.Dispose();
+            if (mPencil != null) mPencil.Dispose();
+        }
+
         private Point mStartPoint = new Point ( );
         private Point mNewPoint = new Point ( );
         private Rectangle mSelectedRect = new Rectangle ( );
