@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.ComponentModel;
+using Magic_Screenshot;
 
 /// <summary>
 /// Each instance holds at most one system-wide hot key and raises HotKeyPressed from the UI
@@ -150,9 +151,9 @@ public class HotKeyHelper : System.Windows.Forms.IMessageFilter
 		{
             if (HotKeyPressed != null)
             {
-                if ((m.LParam.ToInt32() & 0xffff) == (int)ModifierKey.Control && (m.LParam.ToInt32() >> 16) == 44)
+                if ((m.LParam.ToInt32() & 0xffff) == (int)ModifierKey.MOD_CONTROL && (m.LParam.ToInt32() >> 16) == 44)
                     HotKeyPressed(this, EventArgs.Empty, HotKey.CONTROL_PrintScreen);
-                else if ((m.LParam.ToInt32() & 0xffff) == (int)ModifierKey.Alt && (m.LParam.ToInt32() >> 16) == 44)
+                else if ((m.LParam.ToInt32() & 0xffff) == (int)ModifierKey.MOD_ALT && (m.LParam.ToInt32() >> 16) == 44)
                     HotKeyPressed(this, EventArgs.Empty, HotKey.ALT_PrintScreen);
                 else if ((m.LParam.ToInt32() >> 16) == 44)
                     HotKeyPressed(this, EventArgs.Empty, HotKey.PrintScreen);

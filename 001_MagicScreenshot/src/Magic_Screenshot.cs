@@ -11,7 +11,7 @@ using System.Media;
 using System.IO.Compression;
 using Magic_Screenshot.ua.dp.valrilix;
 
-using screenshot;
+using ScreenshotAPI;
 
 namespace Magic_Screenshot
 {

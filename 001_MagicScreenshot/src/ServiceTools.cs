@@ -6,10 +6,8 @@ using System.ComponentModel;
 using System.Web.Services.Protocols;
 using System.IO;
 using System.Globalization;
-using Microsoft.Web.Services2;
 
 using Magic_Screenshot.ua.dp.valrilix;
-using Ixmetor;
 
 
 namespace Magic_Screenshot
@@ -110,21 +108,27 @@ namespace Magic_Screenshot
             // Get common information
             try
             {
-                // This is true only when the tool runs as a ClickOnce deployment. Otherwise the
-                // assembly's product version is reported instead.
-                if (ApplicationDeployment.IsNetworkDeployed)
+                // In a method of its own, a runtime without ApplicationDeployment (Mono) fails this
+                // try alone rather than the whole method.
+                void ReadDeployment()
                 {
-                    bIsClickOnce = true;
-                    try
+                    // This is true only when the tool runs as a ClickOnce deployment. Otherwise the
+                    // assembly's product version is reported instead.
+                    if (ApplicationDeployment.IsNetworkDeployed)
                     {
-                        sClickVer = ApplicationDeployment.CurrentDeployment.CurrentVersion.ToString();
+                        bIsClickOnce = true;
+                        try
+                        {
+                            sClickVer = ApplicationDeployment.CurrentDeployment.CurrentVersion.ToString();
+                        }
+                        catch
+                        {
+                            sClickVer = "ClickOnce unknown";
+                        }
                     }
-                    catch
-                    {
-                        sClickVer = "ClickOnce unknown";
-                    }
+                    else sClickVer = Application.ProductVersion;
                 }
-                else sClickVer = Application.ProductVersion;
+                ReadDeployment();
             }
             catch
             {

@@ -2,7 +2,6 @@ using System;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Microsoft.Web.Services2;
 using Magic_Screenshot.s.rs;
 using System.IO;
 
