@@ -53,6 +53,32 @@ static class Gui
         throw new TimeoutException(typeof(T).Name + " did not open");
     }
 
+    /// <summary>Clicks the button of an open message box that gives this answer.</summary>
+    public static void Answer(DialogResult answer)
+    {
+        for (int i = 0; i < 100; i++)
+        {
+            Button b = Application.OpenForms.Cast<Form>().ToList().SelectMany(f => f.Controls.OfType<Button>()).FirstOrDefault(c => c.Text == answer.ToString() && c.FindForm().Modal);
+            if (b != null)
+            {
+                Click(b);
+                return;
+            }
+            Thread.Sleep(100);
+        }
+    }
+
+    /// <summary>Runs this thread's messages until the condition holds.</summary>
+    public static void Until(Func<bool> condition)
+    {
+        for (int i = 0; i < 600 && !condition(); i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(50);
+        }
+        Assert.True(condition());
+    }
+
     /// <summary>A plain form of one colour at a known place, for the capture to find.</summary>
     public static Form Backdrop(Rectangle bounds, Color color)
     {

@@ -9,14 +9,14 @@ using ScreenshotAPI;
 using Xunit;
 
 /// <summary>
-/// The program's jobs, through its own forms as frmEmpty joins them. HOME is the tests' own
-/// (test.runsettings), and each test starts with ~/PelleTix and ~/PelleTixSys empty.
+/// HOME is the tests' own (test.runsettings), and each test starts with ~/PelleTix and
+/// ~/PelleTixSys empty and closes the forms it opened.
 /// </summary>
-public class ProgramTests : IDisposable
+public abstract class ProgramTestBase : IDisposable
 {
-    readonly string home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+    protected readonly string home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 
-    public ProgramTests()
+    protected ProgramTestBase()
     {
         foreach (string dir in new[] { "PelleTix", "PelleTixSys" })
             if (Directory.Exists(Path.Combine(home, dir)))
@@ -31,28 +31,34 @@ public class ProgramTests : IDisposable
             f.Dispose();
     }
 
-    static T Field<T>(object o, string name)
+    protected static T Field<T>(object o, string name)
     {
         return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
     }
 
-    static void Call(object o, string name)
+    protected static void Call(object o, string name)
     {
         o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { o, EventArgs.Empty });
     }
 
-    string Sys(string file)
+    protected string Sys(string file)
     {
         return Path.Combine(home, "PelleTixSys", file);
     }
 
-    frmEmpty Start(int left)
+    protected frmEmpty Start(int left)
     {
         Directory.CreateDirectory(Path.Combine(home, "PelleTixSys"));
         File.WriteAllText(Sys("file.ms"), left.ToString());
         return new frmEmpty();
     }
+}
 
+/// <summary>
+/// The program's jobs, through its own forms as frmEmpty joins them.
+/// </summary>
+public class ProgramTests : ProgramTestBase
+{
     [Fact]
     public void StartShowsThePanelAndTipsAndReadsTheCount()
     {
@@ -154,7 +160,7 @@ public class ProgramTests : IDisposable
         Assert.Equal(new object[] { "new.png", "old.png" }, list.Items.Cast<object>());
         Assert.Equal(dir + "new.png", Field<ZoomPictureBox>(history, "pbPreview").ImageLocation);
 
-        Gui.Later(() => Gui.X("key Return"));
+        Gui.Later(() => Gui.Answer(DialogResult.Yes));
         Call(history, "btnDeleteAll_Click");
         Assert.Empty(list.Items);
         Assert.Empty(Directory.GetFiles(dir));

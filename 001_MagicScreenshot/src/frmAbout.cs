@@ -1,12 +1,15 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using Magic_Screenshot.ua.dp.valrilix;
 
 namespace Magic_Screenshot
 {
     /// <summary>
-    /// The program's name and version, who made it, and links to its website, forum and videos.
+    /// The program's name and version, who made it, links to its website, forum and videos, and
+    /// a feedback form sent to the log service.
     /// </summary>
     public class frmAbout : Form
     {
@@ -17,6 +20,12 @@ namespace Magic_Screenshot
         private LinkLabel lnkForum;
         private LinkLabel lnkVideo;
         private Button btnOk;
+        private GroupBox gbFeedback;
+        private TextBox txtName;
+        private TextBox txtEmail;
+        private ComboBox cbSubject;
+        private TextBox txtText;
+        private Button btnSend;
 
         public frmAbout()
         {
@@ -25,6 +34,34 @@ namespace Magic_Screenshot
             lnkWebsite.Tag = Properties.Resources.LnkWebsite;
             lnkForum.Tag = Properties.Resources.LnkForum;
             lnkVideo.Tag = Properties.Resources.LnkVideo;
+            cbSubject.Items.AddRange(new object[] { Properties.Resources.Subject1, Properties.Resources.Subject2, Properties.Resources.Subject3, Properties.Resources.Subject4 });
+            cbSubject.SelectedIndex = 0;
+        }
+
+        private void btnSend_Click(object sender, EventArgs e)
+        {
+            if (txtName.Text.Trim().Length == 0 || txtEmail.Text.Trim().Length == 0 || txtText.Text.Trim().Length == 0)
+            {
+                MessageBox.Show(Properties.Resources.FeedbackEmptyField, Properties.Resources.AboutFeedback);
+                return;
+            }
+            if (!Regex.IsMatch(txtEmail.Text.Trim(), @"^[^@\s]+@[^@\s]+\.[^@\s]+$"))
+            {
+                MessageBox.Show(Properties.Resources.FeedbackWrongEmail, Properties.Resources.AboutFeedback);
+                return;
+            }
+            try
+            {
+                using (LogService service = new LogService())
+                    service.ToolFeedBack(txtName.Text.Trim(), txtEmail.Text.Trim(), (string)cbSubject.SelectedItem, txtText.Text);
+                MessageBox.Show(Properties.Resources.FeedbackSuccess, Properties.Resources.AboutFeedback);
+                txtText.Clear();
+            }
+            catch (Exception ex)
+            {
+                ShellFolder.Log("ToolFeedBack", ex);
+                MessageBox.Show(ex.Message, Properties.Resources.AboutFeedback);
+            }
         }
 
         private void lnk_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -48,6 +85,12 @@ namespace Magic_Screenshot
             this.lnkForum = new LinkLabel();
             this.lnkVideo = new LinkLabel();
             this.btnOk = new Button();
+            this.gbFeedback = new GroupBox();
+            this.txtName = new TextBox();
+            this.txtEmail = new TextBox();
+            this.cbSubject = new ComboBox();
+            this.txtText = new TextBox();
+            this.btnSend = new Button();
             this.SuspendLayout();
             // 
             // lblName
@@ -84,10 +127,37 @@ namespace Magic_Screenshot
             this.lnkVideo.Text = Properties.Resources.AboutVideo;
             this.lnkVideo.LinkClicked += new LinkLabelLinkClickedEventHandler(this.lnk_LinkClicked);
             // 
+            // gbFeedback: name, e-mail, subject and text, each with its label
+            // 
+            this.gbFeedback.Location = new Point(12, 144);
+            this.gbFeedback.Size = new Size(300, 225);
+            this.gbFeedback.Text = Properties.Resources.AboutFeedback;
+            string[] labels = { Properties.Resources.FeedbackName, Properties.Resources.FeedbackEmail, Properties.Resources.FeedbackSubject, Properties.Resources.FeedbackText };
+            Control[] fields = { this.txtName, this.txtEmail, this.cbSubject, this.txtText };
+            for (int i = 0; i < fields.Length; i++)
+            {
+                Label label = new Label();
+                label.Location = new Point(8, 23 + 27 * i);
+                label.Size = new Size(80, 20);
+                label.Text = labels[i];
+                fields[i].Location = new Point(90, 20 + 27 * i);
+                fields[i].Size = new Size(200, 20);
+                this.gbFeedback.Controls.Add(label);
+                this.gbFeedback.Controls.Add(fields[i]);
+            }
+            this.cbSubject.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.txtText.Multiline = true;
+            this.txtText.Size = new Size(200, 78);
+            this.btnSend.Location = new Point(215, 192);
+            this.btnSend.Size = new Size(75, 23);
+            this.btnSend.Text = "Send";
+            this.btnSend.Click += new EventHandler(this.btnSend_Click);
+            this.gbFeedback.Controls.Add(this.btnSend);
+            // 
             // btnOk
             // 
             this.btnOk.DialogResult = DialogResult.OK;
-            this.btnOk.Location = new Point(237, 146);
+            this.btnOk.Location = new Point(237, 377);
             this.btnOk.Size = new Size(75, 23);
             this.btnOk.Text = Properties.Resources._Ok;
             // 
@@ -95,13 +165,14 @@ namespace Magic_Screenshot
             // 
             this.AcceptButton = this.btnOk;
             this.BackColor = Color.White;
-            this.ClientSize = new Size(324, 181);
+            this.ClientSize = new Size(324, 412);
             this.Controls.Add(this.lblName);
             this.Controls.Add(this.lblDesignedBy);
             this.Controls.Add(this.lblMoreAbout);
             this.Controls.Add(this.lnkWebsite);
             this.Controls.Add(this.lnkForum);
             this.Controls.Add(this.lnkVideo);
+            this.Controls.Add(this.gbFeedback);
             this.Controls.Add(this.btnOk);
             this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
             this.StartPosition = FormStartPosition.CenterScreen;

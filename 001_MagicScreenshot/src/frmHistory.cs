@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -9,7 +10,7 @@ namespace Magic_Screenshot
 {
     /// <summary>
     /// Lists the screenshots in the documents folder, newest first, with a preview of the one
-    /// selected.
+    /// selected and, for one that was sent, its link (links.txt in the system folder).
     /// </summary>
     public class frmHistory : Form
     {
@@ -17,6 +18,9 @@ namespace Magic_Screenshot
         private ZoomPictureBox pbPreview;
         private Button btnOpen;
         private Button btnDeleteAll;
+        private Button btnCopyLink;
+        private Button btnOpenLink;
+        private Dictionary<string, string> links = new Dictionary<string, string>();
 
         public frmHistory()
         {
@@ -24,8 +28,17 @@ namespace Magic_Screenshot
             FillList();
         }
 
+        private string LinksFile
+        {
+            get { return ShellFolder.DocumentsFolderSys() + "links.txt"; }
+        }
+
         private void FillList()
         {
+            links.Clear();
+            if (File.Exists(LinksFile))
+                foreach (string line in File.ReadAllLines(LinksFile))
+                    links[line.Split('\t')[0]] = line.Split('\t')[1];
             lbFiles.Items.Clear();
             foreach (FileInfo f in new DirectoryInfo(ShellFolder.DocumentsFolder()).GetFiles().OrderByDescending(f => f.LastWriteTime))
                 lbFiles.Items.Add(f.Name);
@@ -42,6 +55,26 @@ namespace Magic_Screenshot
         {
             pbPreview.SizeMode = PictureBoxSizeMode.StretchImage;
             pbPreview.ImageLocation = SelectedFile;
+            btnCopyLink.Enabled = btnOpenLink.Enabled = SelectedLink != null;
+        }
+
+        private string SelectedLink
+        {
+            get
+            {
+                string link;
+                return lbFiles.SelectedItem != null && links.TryGetValue((string)lbFiles.SelectedItem, out link) ? link : null;
+            }
+        }
+
+        private void btnCopyLink_Click(object sender, EventArgs e)
+        {
+            Clipboard.SetText(SelectedLink);
+        }
+
+        private void btnOpenLink_Click(object sender, EventArgs e)
+        {
+            Process.Start(SelectedLink);
         }
 
         private void btnOpen_Click(object sender, EventArgs e)
@@ -56,6 +89,19 @@ namespace Magic_Screenshot
                 return;
             pbPreview.ImageLocation = null;
             pbPreview.Image = null;
+            try
+            {
+                if (links.Count > 0)
+                {
+                    using (Magic_Screenshot.s.rs.PelleTix service = new Magic_Screenshot.s.rs.PelleTix())
+                        service.DeleteFileAll(links.Values.ToArray());
+                }
+                File.Delete(LinksFile);
+            }
+            catch (Exception ex)
+            {
+                ShellFolder.Log("DeleteFileAll", ex);
+            }
             foreach (string file in Directory.GetFiles(ShellFolder.DocumentsFolder()))
             {
                 try
@@ -76,6 +122,8 @@ namespace Magic_Screenshot
             this.pbPreview = new ZoomPictureBox();
             this.btnOpen = new Button();
             this.btnDeleteAll = new Button();
+            this.btnCopyLink = new Button();
+            this.btnOpenLink = new Button();
             ((System.ComponentModel.ISupportInitialize)(this.pbPreview)).BeginInit();
             this.SuspendLayout();
             // 
@@ -100,6 +148,19 @@ namespace Magic_Screenshot
             this.btnOpen.Text = Properties.Resources._Open;
             this.btnOpen.Click += new EventHandler(this.btnOpen_Click);
             // 
+            // btnCopyLink, btnOpenLink
+            // 
+            this.btnCopyLink.Enabled = false;
+            this.btnCopyLink.Location = new Point(220, 285);
+            this.btnCopyLink.Size = new Size(95, 23);
+            this.btnCopyLink.Text = Properties.Resources.LinkCopy;
+            this.btnCopyLink.Click += new EventHandler(this.btnCopyLink_Click);
+            this.btnOpenLink.Enabled = false;
+            this.btnOpenLink.Location = new Point(320, 285);
+            this.btnOpenLink.Size = new Size(95, 23);
+            this.btnOpenLink.Text = Properties.Resources.LinkOpen;
+            this.btnOpenLink.Click += new EventHandler(this.btnOpenLink_Click);
+            // 
             // btnDeleteAll
             // 
             this.btnDeleteAll.Location = new Point(485, 285);
@@ -115,6 +176,8 @@ namespace Magic_Screenshot
             this.Controls.Add(this.pbPreview);
             this.Controls.Add(this.btnOpen);
             this.Controls.Add(this.btnDeleteAll);
+            this.Controls.Add(this.btnCopyLink);
+            this.Controls.Add(this.btnOpenLink);
             this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = Properties.Resources.History;

@@ -11,7 +11,8 @@ namespace Magic_Screenshot
 {
     /// <summary>
     /// Takes one screenshot as soon as it is built, with the marker panel, and keeps it: Save
-    /// writes it to the documents folder. It shows itself only when the free screenshots are used
+    /// writes it to the documents folder, Send does that too and then uploads it, showing the
+    /// progress and at the end the link. It also shows itself when the free screenshots are used
     /// up, to offer the full version.
     /// </summary>
     public class frmSending : Form
@@ -21,6 +22,15 @@ namespace Magic_Screenshot
         private Label lblStatus;
         private PictureBox pbGetNow;
         private Button btnClose;
+        private ProgressBar progressBar;
+        private TextBox txtLink;
+        private Button btnCopy;
+        private Button btnOpen;
+        private Button btnStop;
+        private Button btnRetry;
+
+        private ImageSender imageSender;
+        private string fileName;
 
         public frmSending(TypeScreenshot type)
         {
@@ -31,6 +41,7 @@ namespace Magic_Screenshot
                 {
                     lblStatus.Text = Properties.Resources.InvalidAction1 + Environment.NewLine + Properties.Resources.InvalidAction2;
                     Assembly thisExe = Assembly.GetExecutingAssembly();
+                    pbGetNow.Visible = true;
                     pbGetNow.Image = new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + Settings.Instance.sLocale.Replace('-', '_') + ".btn_getnow.jpg"));
                     Show();
                     return;
@@ -42,8 +53,15 @@ namespace Magic_Screenshot
                     : ScreenshotAPI.ScreenshotAPI.MakePieceScreenShot(true, true, out description, out how);
                 if (img == null)
                     return;
-                SaveImage(img);
+                fileName = Path.GetFileName(SaveImage(img));
                 ShellFolder.FileWithScreenshotDecrement();
+                if (how == InvalidReturn.Unknown)
+                {
+                    imageSender = new ImageSender(img, description);
+                    imageSender.ProgressChanged += new ProgressChangedEventHandler(imageSender_ProgressChanged);
+                    Show();
+                    StartSending();
+                }
             }
             finally
             {
@@ -63,14 +81,80 @@ namespace Magic_Screenshot
             return file;
         }
 
-        private void pbGetNow_Click(object sender, EventArgs e)
+        private void StartSending()
         {
-            Process.Start("https://www.plimus.com/jsp/buynow.jsp?contractId=CONTRACT_ID");
+            lblStatus.Text = Properties.Resources.Sending1;
+            progressBar.Value = 0;
+            progressBar.Visible = btnStop.Visible = true;
+            btnRetry.Visible = false;
+            imageSender.Start();
+        }
+
+        private void imageSender_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            UploadState state = imageSender.State;
+            BeginInvoke(new MethodInvoker(() => ShowProgress(e.PercentComplete, state)));
+        }
+
+        private void ShowProgress(int percent, UploadState state)
+        {
+            progressBar.Value = percent;
+            switch (state)
+            {
+                case UploadState.Running:
+                    lblStatus.Text = Properties.Resources.Sending2 + " " + percent + "%";
+                    if (percent == 100)
+                        lblStatus.Text = Properties.Resources.Sending3;
+                    break;
+                case UploadState.Completed:
+                    lblStatus.Text = Properties.Resources.Sending4;
+                    txtLink.Text = imageSender.Link;
+                    txtLink.Visible = btnCopy.Visible = btnOpen.Visible = true;
+                    progressBar.Visible = btnStop.Visible = false;
+                    File.AppendAllText(ShellFolder.DocumentsFolderSys() + "links.txt", fileName + "\t" + imageSender.Link + Environment.NewLine);
+                    break;
+                case UploadState.Failed:
+                    lblStatus.Text = Properties.Resources.Retry1 + Environment.NewLine + Properties.Resources.Retry2;
+                    btnStop.Visible = false;
+                    btnRetry.Visible = true;
+                    break;
+                case UploadState.Waiting:
+                    lblStatus.Text = Properties.Resources.Sending5;
+                    btnStop.Visible = false;
+                    break;
+            }
+        }
+
+        private void btnStop_Click(object sender, EventArgs e)
+        {
+            imageSender.Stop();
+        }
+
+        private void btnRetry_Click(object sender, EventArgs e)
+        {
+            StartSending();
+        }
+
+        private void btnCopy_Click(object sender, EventArgs e)
+        {
+            Clipboard.SetText(txtLink.Text);
+        }
+
+        private void btnOpen_Click(object sender, EventArgs e)
+        {
+            Process.Start(txtLink.Text);
         }
 
         private void btnClose_Click(object sender, EventArgs e)
         {
+            if (imageSender != null)
+                imageSender.Stop();
             Close();
+        }
+
+        private void pbGetNow_Click(object sender, EventArgs e)
+        {
+            Process.Start("https://www.plimus.com/jsp/buynow.jsp?contractId=CONTRACT_ID");
         }
 
         private void InitializeComponent()
@@ -78,6 +162,12 @@ namespace Magic_Screenshot
             this.lblStatus = new Label();
             this.pbGetNow = new PictureBox();
             this.btnClose = new Button();
+            this.progressBar = new ProgressBar();
+            this.txtLink = new TextBox();
+            this.btnCopy = new Button();
+            this.btnOpen = new Button();
+            this.btnStop = new Button();
+            this.btnRetry = new Button();
             this.SuspendLayout();
             // 
             // lblStatus
@@ -90,7 +180,44 @@ namespace Magic_Screenshot
             this.pbGetNow.Cursor = Cursors.Hand;
             this.pbGetNow.Location = new Point(12, 60);
             this.pbGetNow.Size = new Size(85, 100);
+            this.pbGetNow.Visible = false;
             this.pbGetNow.Click += new EventHandler(this.pbGetNow_Click);
+            // 
+            // progressBar
+            // 
+            this.progressBar.Location = new Point(12, 60);
+            this.progressBar.Size = new Size(300, 20);
+            this.progressBar.Visible = false;
+            // 
+            // txtLink, btnCopy, btnOpen
+            // 
+            this.txtLink.Location = new Point(12, 60);
+            this.txtLink.ReadOnly = true;
+            this.txtLink.Size = new Size(300, 20);
+            this.txtLink.Visible = false;
+            this.btnCopy.Location = new Point(12, 90);
+            this.btnCopy.Size = new Size(95, 23);
+            this.btnCopy.Text = Properties.Resources.LinkCopy;
+            this.btnCopy.Visible = false;
+            this.btnCopy.Click += new EventHandler(this.btnCopy_Click);
+            this.btnOpen.Location = new Point(112, 90);
+            this.btnOpen.Size = new Size(95, 23);
+            this.btnOpen.Text = Properties.Resources.LinkOpen;
+            this.btnOpen.Visible = false;
+            this.btnOpen.Click += new EventHandler(this.btnOpen_Click);
+            // 
+            // btnStop, btnRetry
+            // 
+            this.btnStop.Location = new Point(156, 137);
+            this.btnStop.Size = new Size(75, 23);
+            this.btnStop.Text = Properties.Resources._Stop;
+            this.btnStop.Visible = false;
+            this.btnStop.Click += new EventHandler(this.btnStop_Click);
+            this.btnRetry.Location = new Point(156, 137);
+            this.btnRetry.Size = new Size(75, 23);
+            this.btnRetry.Text = Properties.Resources._Retry;
+            this.btnRetry.Visible = false;
+            this.btnRetry.Click += new EventHandler(this.btnRetry_Click);
             // 
             // btnClose
             // 
@@ -106,6 +233,12 @@ namespace Magic_Screenshot
             this.Controls.Add(this.lblStatus);
             this.Controls.Add(this.pbGetNow);
             this.Controls.Add(this.btnClose);
+            this.Controls.Add(this.progressBar);
+            this.Controls.Add(this.txtLink);
+            this.Controls.Add(this.btnCopy);
+            this.Controls.Add(this.btnOpen);
+            this.Controls.Add(this.btnStop);
+            this.Controls.Add(this.btnRetry);
             this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = Properties.Resources.FormBar1;

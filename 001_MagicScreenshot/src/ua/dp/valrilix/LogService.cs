@@ -34,6 +34,12 @@ namespace Magic_Screenshot.ua.dp.valrilix
             return ((bool)(results[0]));
         }
 
+        [SoapDocumentMethod("http://tempuri.org/ToolFeedBack", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/", Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        public void ToolFeedBack(string name, string email, string subject, string text)
+        {
+            this.Invoke("ToolFeedBack", new object[] { name, email, subject, text });
+        }
+
         public void ClickSimpleAsync(string message)
         {
             this.ClickSimpleAsync(message, null);
