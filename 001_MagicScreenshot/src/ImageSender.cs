@@ -77,10 +77,12 @@ namespace Magic_Screenshot
                         percent = (int)((sent + chunk.Length) * 100L / data.Length);
                         OnProgressChanged(percent);
                     }
-                    if (State != UploadState.Waiting && !string.IsNullOrEmpty(description))
-                        service.Description(Link, description);
                     if (State != UploadState.Waiting)
+                    {
+                        if (!string.IsNullOrEmpty(description))
+                            service.Description(Link, description);
                         State = UploadState.Completed;
+                    }
                 }
             }
             catch (Exception ex)

@@ -37,8 +37,8 @@ namespace Magic_Screenshot
         {
             links.Clear();
             if (File.Exists(LinksFile))
-                foreach (string line in File.ReadAllLines(LinksFile))
-                    links[line.Split('\t')[0]] = line.Split('\t')[1];
+                foreach (string[] entry in File.ReadAllLines(LinksFile).Select(line => line.Split('\t')))
+                    links[entry[0]] = entry[1];
             lbFiles.Items.Clear();
             foreach (FileInfo f in new DirectoryInfo(ShellFolder.DocumentsFolder()).GetFiles().OrderByDescending(f => f.LastWriteTime))
                 lbFiles.Items.Add(f.Name);
