@@ -183,4 +183,40 @@ public class ProgramTests : ProgramTestBase
         Assert.Empty(Directory.GetFiles(ShellFolder.DocumentsFolder()));
         Assert.False(Screenshot.WasScreenshot);
     }
+
+    [Fact]
+    public void IdlePanelSlidesAwayAndTheTrayBringsItBackDocked()
+    {
+        frmEmpty empty = Start(5);
+        frmMain panel = Field<frmMain>(empty, "fMain");
+        int docked = Screen.PrimaryScreen.WorkingArea.Height - panel.Height;
+        bool slidAway = false, back = false;
+        Gui.Later(() =>
+        {
+            Gui.X("mousemove 0 0");
+            Func<bool> visible = () => (bool)panel.Invoke(new Func<bool>(() => panel.Visible));
+            panel.Invoke(new Action(() => panel.GetType().GetField("timerIteration", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(panel, 240)));
+            for (int i = 0; i < 50 && visible(); i++)
+                System.Threading.Thread.Sleep(100);
+            slidAway = !visible();
+            empty.Invoke(new Action(() => Call(empty, "niTray_Click")));
+            System.Threading.Thread.Sleep(1000);
+            back = (bool)panel.Invoke(new Func<bool>(() => panel.Visible && panel.Top == docked));
+            empty.Invoke(new Action(Application.Exit));
+        });
+        Application.Run(empty);
+        Assert.True(slidAway);
+        Assert.True(back);
+    }
+
+    [Fact]
+    public void ExitButtonEndsTheProgramAndDisposesItsTrayForm()
+    {
+        frmEmpty empty = Start(5);
+        frmMain panel = Field<frmMain>(empty, "fMain");
+        Gui.Later(() => Gui.Click(Field<PictureBox>(panel, "pbExit")));
+        Application.Run(empty);
+        Assert.True(empty.IsDisposed);
+        Assert.True(panel.IsDisposed);
+    }
 }

@@ -41,15 +41,20 @@ namespace Magic_Screenshot
                 new frmTips().Show();
         }
 
-        protected override void SetVisibleCore(bool value)
+        /// <summary>
+        /// Hides itself once shown: a main form that never becomes visible stops the program's
+        /// timers under Mono, and is not disposed when the program exits.
+        /// </summary>
+        protected override void OnShown(EventArgs e)
         {
-            if (!IsHandleCreated)
-                CreateHandle();
-            base.SetVisibleCore(false);
+            base.OnShown(e);
+            Hide();
         }
 
         private void niTray_Click(object sender, EventArgs e)
         {
+            // Back where frmMain_Load docks it: a panel that slid away is left below the screen.
+            fMain.Top = Screen.PrimaryScreen.WorkingArea.Height - fMain.Height;
             fMain.Show();
             fMain.MyShow();
         }
