@@ -53,8 +53,6 @@ namespace Magic_Screenshot
 
         private void niTray_Click(object sender, EventArgs e)
         {
-            // Back where frmMain_Load docks it: a panel that slid away is left below the screen.
-            fMain.Top = Screen.PrimaryScreen.WorkingArea.Height - fMain.Height;
             fMain.Show();
             fMain.MyShow();
         }

@@ -330,6 +330,8 @@ namespace Magic_Screenshot
             try
             {
                 timerIteration = 0;
+                // Docked again: a panel that slid away is left below the screen.
+                Top = screenHeight - Height;
                 timerOpacity.Start();
                 Opacity = 1.0;
             }
