@@ -19,11 +19,11 @@ public class InstallerTests
             key.DeleteValue("Magic Screenshot.exe", false);
 
         InstallHost.Main(new[] { dir });
-        Assert.Equal(exe, Registry.GetValue(Run, "Magic Screenshot.exe", null));
+        Assert.Equal("\"" + exe + "\"", Registry.GetValue(Run, "Magic Screenshot.exe", null));
         for (int i = 0; i < 50 && !File.Exists(Path.Combine(dir, "started")); i++) Thread.Sleep(100);
         Assert.True(File.Exists(Path.Combine(dir, "started")));
 
         InstallHost.Main(new[] { Path.GetTempPath() });
-        Assert.Equal(exe, Registry.GetValue(Run, "Magic Screenshot.exe", null));
+        Assert.Equal("\"" + exe + "\"", Registry.GetValue(Run, "Magic Screenshot.exe", null));
     }
 }

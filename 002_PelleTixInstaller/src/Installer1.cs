@@ -30,11 +30,14 @@ namespace PelleTixInstaller
 				s = Paths.GetDirectoryName(Context.Parameters["assemblypath"]);
 				p.StartInfo.FileName = s+Paths.DirectorySeparatorChar+"Magic Screenshot.exe";
 				p.Start();
+				p.Dispose();
 			} catch(Exception) {}
 		}
 		
 		/* Dodaj program vo autostart */
 		public static void AddToAutostart(string path) {
+			// Quoted, so the spaces in the path can't make Windows start another program.
+			path = "\"" + path + "\"";
 			try {
 				// An existing value is left as it is, even one pointing to another path, so
 				// reinstalling never overwrites it.
