@@ -70,6 +70,17 @@ public class ProgramTests : ProgramTestBase
     }
 
     [Fact]
+    public void AnUnsupportedLocaleStartsWithTheButtonsOfTheCultureApplied()
+    {
+        Settings.Instance.sLocale = "de-DE";
+        frmEmpty empty = Start(7);
+        frmMain panel = Field<frmMain>(empty, "fMain");
+        Call(panel, "pbDonate_MouseHover");
+        Assert.NotNull(Field<PictureBox>(panel, "pbDonate").Image);
+        Assert.NotNull(Field<PictureBox>(Application.OpenForms.OfType<frmTips>().Single(), "pbClose").Image);
+    }
+
+    [Fact]
     public void SaveWritesTheChosenTypeAndCountsItDown()
     {
         frmEmpty empty = Start(5);

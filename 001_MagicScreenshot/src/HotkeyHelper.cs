@@ -90,7 +90,12 @@ public class HotKeyHelper : System.Windows.Forms.IMessageFilter
         // With no window handle, WM_HOTKEY is posted to this thread's queue with a null HWnd,
         // which is why a message filter is used.
         if (!RegisterHotKey(IntPtr.Zero, atom, modifiers, keyCode))
+        {
+            // The atom is released again, as UnRegister would; GlobalDeleteAtom leaves the last
+            // error of RegisterHotKey in place.
+            GlobalDeleteAtom(atom);
             ThrowWin32Exception();
+        }
 		Application.AddMessageFilter(this);
 		isRegistered = true;
 	}

@@ -60,7 +60,7 @@ namespace Magic_Screenshot
                 s = BuildErrorToSend(s);
                 // Each entry ends with the local time and a blank-line separator, appended to
                 // Log.txt in the PelleTixSys folder.
-                File.AppendAllText(ShellFolder.DocumentsFolderSys() + "Log.txt", s + " : " + System.DateTime.Now.ToString() + "\n\r\n\r");
+                File.AppendAllText(ShellFolder.DocumentsFolderSys() + "Log.txt", s + " : " + System.DateTime.Now.ToString() + "\r\n\r\n");
             }
             catch
             {
@@ -157,6 +157,14 @@ namespace Magic_Screenshot
             catch
             {
                 sFrameworkVer = "unknown";
+            }
+            try
+            {
+                sCulture = CultureInfo.CurrentCulture.Name;
+            }
+            catch
+            {
+                sCulture = "unknown";
             }
             try
             {

@@ -76,8 +76,7 @@ namespace Magic_Screenshot
                 using (FileStream fs = new FileStream(ShellFolder.DocumentsFolderSys() + "config.xml", FileMode.Create))
                 {
                     XmlSerializer xs = new XmlSerializer(typeof(Settings));
-                    // Writes the cached shared instance, not this object.
-                    xs.Serialize(fs, instance);
+                    xs.Serialize(fs, this);
                     fs.Close();
                 }
             }

@@ -57,22 +57,22 @@ namespace Magic_Screenshot
 
         private void Globalization()
         {
-            // Image resource names are built from the locale with '-' turned into '_', for example
-            // "ru-RU" gives "Magic_Screenshot.images.ru_RU.btn_fragment.jpg". If a stream is
-            // missing, the Bitmap constructor throws, the later assignments are skipped, and the
-            // constructor logs the error.
+            // Image resource names are built from the culture SetCulture applied, with '-' turned
+            // into '_', for example "ru-RU" gives "Magic_Screenshot.images.ru_RU.btn_fragment.jpg".
+            // If a stream is missing, the Bitmap constructor throws, the later assignments are
+            // skipped, and the constructor logs the error.
             pbFragment.Image        =
-                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + Settings.Instance.sLocale.Replace('-', '_') + ".btn_fragment.jpg"));
+                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + CultureInfo.CurrentUICulture.Name.Replace('-', '_') + ".btn_fragment.jpg"));
             pbDisplay.Image         =
-                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + Settings.Instance.sLocale.Replace('-', '_') + ".btn_display.jpg"));
+                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + CultureInfo.CurrentUICulture.Name.Replace('-', '_') + ".btn_display.jpg"));
             pbHistory.Image         =
-                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + Settings.Instance.sLocale.Replace('-', '_') + ".btn_history.jpg"));
+                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + CultureInfo.CurrentUICulture.Name.Replace('-', '_') + ".btn_history.jpg"));
             pbSettings.Image        =
-                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + Settings.Instance.sLocale.Replace('-', '_') + ".btn_settings.jpg"));
+                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + CultureInfo.CurrentUICulture.Name.Replace('-', '_') + ".btn_settings.jpg"));
             pbExit.Image            =
-                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + Settings.Instance.sLocale.Replace('-', '_') + ".btn_exit.jpg"));
+                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + CultureInfo.CurrentUICulture.Name.Replace('-', '_') + ".btn_exit.jpg"));
             pbDonate.Image          =
-                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + Settings.Instance.sLocale.Replace('-', '_') + ".btn_donate2.jpg"));
+                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + CultureInfo.CurrentUICulture.Name.Replace('-', '_') + ".btn_donate2.jpg"));
 
             linkLabel1.Text = Properties.Resources.AboutLink;
         }
@@ -347,50 +347,58 @@ namespace Magic_Screenshot
         {
             // "btna_" images are the hover state and "btn_" images the normal state. Each
             // MouseLeave handler restores the normal image.
+            if (pbFragment.Image != null) pbFragment.Image.Dispose();
             pbFragment.Image =
-               new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + Settings.Instance.sLocale.Replace('-', '_') + ".btna_fragment.jpg"));
+               new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + CultureInfo.CurrentUICulture.Name.Replace('-', '_') + ".btna_fragment.jpg"));
         }
 
         private void pbFragment_MouseLeave(object sender, EventArgs e)
         {
+            if (pbFragment.Image != null) pbFragment.Image.Dispose();
             pbFragment.Image =
-                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + Settings.Instance.sLocale.Replace('-', '_') + ".btn_fragment.jpg"));
+                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + CultureInfo.CurrentUICulture.Name.Replace('-', '_') + ".btn_fragment.jpg"));
         }
 
         private void pbDisplay_MouseHover(object sender, EventArgs e)
         {
+            if (pbDisplay.Image != null) pbDisplay.Image.Dispose();
             pbDisplay.Image =
-               new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + Settings.Instance.sLocale.Replace('-', '_') + ".btna_display.jpg"));
+               new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + CultureInfo.CurrentUICulture.Name.Replace('-', '_') + ".btna_display.jpg"));
         }
 
         private void pbDisplay_MouseLeave(object sender, EventArgs e)
         {
+            if (pbDisplay.Image != null) pbDisplay.Image.Dispose();
             pbDisplay.Image =
-               new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + Settings.Instance.sLocale.Replace('-', '_') + ".btn_display.jpg"));
+               new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + CultureInfo.CurrentUICulture.Name.Replace('-', '_') + ".btn_display.jpg"));
         }
 
         private void pbHistory_MouseHover(object sender, EventArgs e)
         {
+            if (pbHistory.Image != null) pbHistory.Image.Dispose();
             pbHistory.Image =
-                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + Settings.Instance.sLocale.Replace('-', '_') + ".btna_history.jpg"));
+                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + CultureInfo.CurrentUICulture.Name.Replace('-', '_') + ".btna_history.jpg"));
         }
 
         private void pbHistory_MouseLeave(object sender, EventArgs e)
         {
+            if (pbHistory.Image != null) pbHistory.Image.Dispose();
             pbHistory.Image =
-                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + Settings.Instance.sLocale.Replace('-', '_') + ".btn_history.jpg"));
+                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + CultureInfo.CurrentUICulture.Name.Replace('-', '_') + ".btn_history.jpg"));
         }
 
         private void pbSettings_MouseHover(object sender, EventArgs e)
         {
+            if (pbSettings.Image != null) pbSettings.Image.Dispose();
             pbSettings.Image =
-                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + Settings.Instance.sLocale.Replace('-', '_') + ".btna_settings.jpg"));
+                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + CultureInfo.CurrentUICulture.Name.Replace('-', '_') + ".btna_settings.jpg"));
         }
 
         private void pbSettings_MouseLeave(object sender, EventArgs e)
         {
+            if (pbSettings.Image != null) pbSettings.Image.Dispose();
             pbSettings.Image =
-                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + Settings.Instance.sLocale.Replace('-', '_') + ".btn_settings.jpg"));
+                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + CultureInfo.CurrentUICulture.Name.Replace('-', '_') + ".btn_settings.jpg"));
         }
 
         private void pictureBox2_Click(object sender, EventArgs e)
@@ -401,14 +409,16 @@ namespace Magic_Screenshot
 
         private void pbExit_MouseHover(object sender, EventArgs e)
         {
+            if (pbExit.Image != null) pbExit.Image.Dispose();
             pbExit.Image =
-                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + Settings.Instance.sLocale.Replace('-', '_') + ".btna_exit.jpg"));
+                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + CultureInfo.CurrentUICulture.Name.Replace('-', '_') + ".btna_exit.jpg"));
         }
 
         private void pbExit_MouseLeave(object sender, EventArgs e)
         {
+            if (pbExit.Image != null) pbExit.Image.Dispose();
             pbExit.Image =
-                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + Settings.Instance.sLocale.Replace('-', '_') + ".btn_exit.jpg"));
+                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + CultureInfo.CurrentUICulture.Name.Replace('-', '_') + ".btn_exit.jpg"));
         }
         #endregion
 
@@ -424,14 +434,16 @@ namespace Magic_Screenshot
 
         private void pbGetNow_MouseHover(object sender, EventArgs e)
         {
+            if (pbGetNow.Image != null) pbGetNow.Image.Dispose();
             pbGetNow.Image =
-                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + Settings.Instance.sLocale.Replace('-', '_') + ".btna_getnow.jpg"));
+                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + CultureInfo.CurrentUICulture.Name.Replace('-', '_') + ".btna_getnow.jpg"));
         }
 
         private void pbGetNow_MouseLeave(object sender, EventArgs e)
         {
+            if (pbGetNow.Image != null) pbGetNow.Image.Dispose();
             pbGetNow.Image =
-                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + Settings.Instance.sLocale.Replace('-', '_') + ".btn_getnow.jpg"));
+                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + CultureInfo.CurrentUICulture.Name.Replace('-', '_') + ".btn_getnow.jpg"));
         }
 
         private void frmMain_Leave(object sender, EventArgs e)
@@ -486,14 +498,16 @@ namespace Magic_Screenshot
 
         private void pbDonate_MouseHover(object sender, EventArgs e)
         {
+            if (pbDonate.Image != null) pbDonate.Image.Dispose();
             pbDonate.Image =
-                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + Settings.Instance.sLocale.Replace('-', '_') + ".btna_donate2.jpg"));
+                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + CultureInfo.CurrentUICulture.Name.Replace('-', '_') + ".btna_donate2.jpg"));
         }
 
         private void pbDonate_MouseLeave(object sender, EventArgs e)
         {
+            if (pbDonate.Image != null) pbDonate.Image.Dispose();
             pbDonate.Image =
-                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + Settings.Instance.sLocale.Replace('-', '_') + ".btn_donate2.jpg"));
+                new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + CultureInfo.CurrentUICulture.Name.Replace('-', '_') + ".btn_donate2.jpg"));
         }
 
         private void SetCulture() {

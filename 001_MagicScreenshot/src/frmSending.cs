@@ -42,7 +42,7 @@ namespace Magic_Screenshot
                     lblStatus.Text = Properties.Resources.InvalidAction1 + Environment.NewLine + Properties.Resources.InvalidAction2;
                     Assembly thisExe = Assembly.GetExecutingAssembly();
                     pbGetNow.Visible = true;
-                    pbGetNow.Image = new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + Settings.Instance.sLocale.Replace('-', '_') + ".btn_getnow.jpg"));
+                    pbGetNow.Image = new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + CultureInfo.CurrentUICulture.Name.Replace('-', '_') + ".btn_getnow.jpg"));
                     Show();
                     return;
                 }

@@ -53,11 +53,11 @@ namespace Magic_Screenshot
             // Overrides the designer default of checked with the saved setting.
             chbStartup.Checked = Settings.Instance.bShowTips;
 
-            // Resource name is built from the locale with '-' turned into '_', e.g. "ru-RU" gives
-            // "Magic_Screenshot.images.ru_RU.btn2_prev.jpg".
-            pbPrev.Image = new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + Settings.Instance.sLocale.Replace('-', '_') + ".btn2_prev.jpg"));
-            pbNext.Image = new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + Settings.Instance.sLocale.Replace('-', '_') + ".btn2_next.jpg"));
-            pbClose.Image = new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + Settings.Instance.sLocale.Replace('-', '_') + ".btn2_ok.jpg"));
+            // Resource name is built from the culture SetCulture applied, with '-' turned into '_',
+            // e.g. "ru-RU" gives "Magic_Screenshot.images.ru_RU.btn2_prev.jpg".
+            pbPrev.Image = new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + CultureInfo.CurrentUICulture.Name.Replace('-', '_') + ".btn2_prev.jpg"));
+            pbNext.Image = new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + CultureInfo.CurrentUICulture.Name.Replace('-', '_') + ".btn2_next.jpg"));
+            pbClose.Image = new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + CultureInfo.CurrentUICulture.Name.Replace('-', '_') + ".btn2_ok.jpg"));
             this.chbStartup.Text = Magic_Screenshot.Properties.Resources.ShowTipsAtStartup;
             try
             {
