@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using System.Drawing;
 using ScreenshotAPI;
 using Xunit;
@@ -20,6 +21,17 @@ public class ScreenshotApiTests
             Assert.Equal(Green.ToArgb(), img.GetPixel(100, 100).ToArgb());
             Assert.Equal(InvalidReturn.None, how);
         }
+    }
+
+    [Fact]
+    public void DisposingTheFormKeepsTheShotItReturned()
+    {
+        FShot shot = new FShot();
+        Image img;
+        using (shot)
+            img = (Image)typeof(FShot).GetMethod("MakeShot", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(shot, new object[] { true, false, true });
+        Assert.Equal(System.Windows.Forms.Screen.PrimaryScreen.Bounds.Size, img.Size);
+        Assert.True(shot.IsDisposed);
     }
 
     [Fact]

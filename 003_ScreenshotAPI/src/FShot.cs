@@ -13,7 +13,8 @@ namespace ScreenshotAPI
     {
         /// <summary>
         /// As an explicit interface method, this runs only through an IDisposable reference.
-        /// Form.Dispose() goes through Dispose(bool) instead.
+        /// Form.Dispose() goes through Dispose(bool) instead; this ends with it. The image that
+        /// MakeShot returned is the caller's and is not disposed here.
         /// </summary>
         void IDisposable.Dispose()
         {
@@ -28,6 +29,7 @@ namespace ScreenshotAPI
             }
             SelectionPen.Dispose();
             if (mPencil != null) mPencil.Dispose();
+            base.Dispose();
         }
 
         private Point mStartPoint = new Point ( );
@@ -228,7 +230,10 @@ namespace ScreenshotAPI
                 DoShot();
             }
 
-            return mImage;
+            // Handed to the caller, so disposing this form leaves it alone.
+            Image shot = mImage;
+            mImage = null;
+            return shot;
         }
 
 
@@ -358,10 +363,13 @@ namespace ScreenshotAPI
                     // In text mode a drag does not draw.
                     if (mMouseDown && !pnlProperties.btnText.Checked)
                     {
+                        // The first dot is centred on the pointer, as wide as the stroke.
                         if (mStartPoint.X >= 0)
-                            mMarkerGraphics.DrawLine(new Pen(pnlProperties.SelectedMarkerColor, mMarkerR), mStartPoint, e.Location);
+                            using (Pen pen = new Pen(pnlProperties.SelectedMarkerColor, mMarkerR))
+                                mMarkerGraphics.DrawLine(pen, mStartPoint, e.Location);
                         else
-                            mMarkerGraphics.FillEllipse(new SolidBrush(pnlProperties.SelectedMarkerColor), e.X - mMarkerR, e.Y - mMarkerR, mMarkerR, mMarkerR);
+                            using (SolidBrush brush = new SolidBrush(pnlProperties.SelectedMarkerColor))
+                                mMarkerGraphics.FillEllipse(brush, e.X - mMarkerR / 2f, e.Y - mMarkerR / 2f, mMarkerR, mMarkerR);
                         mStartPoint = e.Location;
                         // Only the selection is repainted, since strokes can change nothing
                         // outside it.
@@ -549,7 +557,11 @@ namespace ScreenshotAPI
 
             using (Graphics graph = Graphics.FromImage(img))
                 graph.DrawImage(mImage, new Rectangle(0, 0, mSelectedRect.Width, mSelectedRect.Height), mSelectedRect, GraphicsUnit.Pixel);
-            // The crop comes from mImage, so any marker strokes and text are included.
+            // The crop comes from mImage, so any marker strokes and text are included. The full
+            // capture and the marker graphics drawing on it are released.
+            if (mMarkerGraphics != null) mMarkerGraphics.Dispose();
+            mMarkerGraphics = null;
+            mImage.Dispose();
             mImage = img;
         }
 
@@ -664,6 +676,8 @@ namespace ScreenshotAPI
                     else
                         HideCursor ();
                 }
+                font.Dispose();
+                brush.Dispose();
             }
         }
 
@@ -695,6 +709,8 @@ namespace ScreenshotAPI
             {
                 components.Dispose();
             }
+            if (disposing && mMarkerGraphics != null)
+                mMarkerGraphics.Dispose();
             base.Dispose(disposing);
         }
 

@@ -17,7 +17,8 @@ namespace ScreenshotAPI {
 	public class FShot : Form, IDisposable {
 		/// <summary>
 		/// As an explicit interface method, this runs only through an IDisposable reference.
-		/// Form.Dispose() goes through Dispose(bool) instead.
+		/// Form.Dispose() goes through Dispose(bool) instead; this ends with it. The image that
+		/// MakeShot returned is the caller's and is not disposed here.
 		/// </summary>
 		void IDisposable.Dispose() {
 			if (mSound != null) mSound.Dispose();
@@ -31,6 +32,7 @@ namespace ScreenshotAPI {
 			}
 			SelectionPen.Dispose();
 			if (mPencil != null) mPencil.Dispose();
+			base.Dispose();
 		}
 
 		private static SoundPlayer mSound = null;
@@ -199,7 +201,9 @@ namespace ScreenshotAPI {
 		internal Image MakeShot(bool pFullScreen, bool pUseMarkerPaint, bool pUseFlash)
 		{
 			pbCursor.Visible = false;
-			mSound.Play();
+			// A missing or unreadable sound file only leaves the capture silent.
+			try { mSound.Play(); }
+			catch {}
 			// The capture is taken before the form is shown, so the screenshot never contains this
 			// form.
 			CaptureScreen();
@@ -228,8 +232,11 @@ namespace ScreenshotAPI {
 				DoShot();
 
 			// This runs after the dialog closes. mImage is null on cancel or an empty selection, a
-			// cropped bitmap for a selection, and the full capture otherwise.
-			return mImage;
+			// cropped bitmap for a selection, and the full capture otherwise. It is handed to the
+			// caller, so disposing this form leaves it alone.
+			Image shot = mImage;
+			mImage = null;
+			return shot;
 		}
 
 		private void tmrFlash_Tick(object sender, EventArgs e)
@@ -356,7 +363,7 @@ namespace ScreenshotAPI {
 						{
 							using (SolidBrush b = new SolidBrush(pnlProperties.SelectedMarkerColor))
 							{
-								mMarkerGraphics.FillEllipse(b, e.X - mMarkerR, e.Y - mMarkerR, mMarkerR, mMarkerR);
+								mMarkerGraphics.FillEllipse(b, e.X - mMarkerR / 2f, e.Y - mMarkerR / 2f, mMarkerR, mMarkerR);
 							}
 						}
 
@@ -593,6 +600,10 @@ namespace ScreenshotAPI {
 				g.DrawImage(mImage, new Rectangle(0,0,mSelectedRect.Width, mSelectedRect.Height), mSelectedRect, GraphicsUnit.Pixel);    
 			}
 						
+			// The full capture and the marker graphics drawing on it are released.
+			if (mMarkerGraphics != null) mMarkerGraphics.Dispose();
+			mMarkerGraphics = null;
+			mImage.Dispose();
 			mImage = rs;
 
 		}
@@ -705,6 +716,8 @@ namespace ScreenshotAPI {
 						HideCursor();
 					}
 				}
+				f.Dispose();
+				br.Dispose();
 			}
 		}
 
@@ -752,6 +765,8 @@ namespace ScreenshotAPI {
             {
                 components.Dispose();
             }
+            if (disposing && mMarkerGraphics != null)
+                mMarkerGraphics.Dispose();
             base.Dispose(disposing);
         }
 
