@@ -4,7 +4,6 @@ using System.ComponentModel;
 using Microsoft.Win32;
 using System.Diagnostics;
 using System.IO;
-using Paths = System.IO.Path;
 
 namespace PelleTixInstaller
 {
@@ -19,16 +18,14 @@ namespace PelleTixInstaller
 		/* Eksekucija programot posle instalacija */
 		private void Installer1_AfterInstall(object sender, InstallEventArgs e) {
 			try {
-				string s;
-				s = Paths.GetDirectoryName(Context.Parameters["assemblypath"]);
-				AddToAutostart(s+Paths.DirectorySeparatorChar+"Magic Screenshot.exe");
+				string folder = Path.GetDirectoryName(Context.Parameters["assemblypath"]);
+				AddToAutostart(folder+Path.DirectorySeparatorChar+"Magic Screenshot.exe");
 			} catch {}
 			// Kept in a separate try so the launch still happens when registration fails.
 			try {
 				Process p = new Process();
-				string s;
-				s = Paths.GetDirectoryName(Context.Parameters["assemblypath"]);
-				p.StartInfo.FileName = s+Paths.DirectorySeparatorChar+"Magic Screenshot.exe";
+				string folder = Path.GetDirectoryName(Context.Parameters["assemblypath"]);
+				p.StartInfo.FileName = folder+Path.DirectorySeparatorChar+"Magic Screenshot.exe";
 				p.Start();
 				p.Dispose();
 			} catch(Exception) {}
@@ -41,16 +38,16 @@ namespace PelleTixInstaller
 			try {
 				// An existing value is left as it is, even one pointing to another path, so
 				// reinstalling never overwrites it.
-				object am = Microsoft.Win32.Registry.GetValue(autostartkeyMain, "Magic Screenshot.exe", null);
-				if(am==null) {
+				object existing = Microsoft.Win32.Registry.GetValue(autostartkeyMain, "Magic Screenshot.exe", null);
+				if(existing==null) {
 					Microsoft.Win32.Registry.SetValue(autostartkeyMain, "Magic Screenshot.exe", path);
 				}
 			} catch {
 				// Reached only when the machine-wide read or write throws, such as without admin
 				// rights; then the per-user key is tried.
 				try {
-					object am = Microsoft.Win32.Registry.GetValue(autostartkey, "Magic Screenshot.exe", null);
-					if(am==null) {
+					object existing = Microsoft.Win32.Registry.GetValue(autostartkey, "Magic Screenshot.exe", null);
+					if(existing==null) {
 						Microsoft.Win32.Registry.SetValue(autostartkey, "Magic Screenshot.exe", path);
 					}
 				} catch(Exception) {}
