@@ -111,8 +111,7 @@ public class HotKeyHelper : System.Windows.Forms.IMessageFilter
 	{
 		if(!isRegistered)
 			throw new InvalidOperationException(MSG_UNREGISTERED);
-		bool succ = UnregisterHotKey(IntPtr.Zero, atom);
-		if(!succ)
+		if(!UnregisterHotKey(IntPtr.Zero, atom))
 			ThrowWin32Exception();
         // Reached only after UnregisterHotKey succeeds; on failure the atom and filter stay in
         // place and isRegistered stays true.
@@ -147,8 +146,7 @@ public class HotKeyHelper : System.Windows.Forms.IMessageFilter
 
 	public bool PreFilterMessage(ref Message m)
 	{
-		// lParam carries the modifiers in its low word and the key code in its high word; 44 is
-		// Keys.PrintScreen.
+		// lParam carries the modifiers in its low word and the key code in its high word.
 		if(m.Msg == WM_HOTKEY &&
 			m.HWnd == IntPtr.Zero &&
 			(m.LParam.ToInt32() >> 16) == (int)keyCode &&
@@ -156,11 +154,11 @@ public class HotKeyHelper : System.Windows.Forms.IMessageFilter
 		{
             if (HotKeyPressed != null)
             {
-                if ((m.LParam.ToInt32() & 0xffff) == (int)ModifierKey.MOD_CONTROL && (m.LParam.ToInt32() >> 16) == 44)
+                if ((m.LParam.ToInt32() & 0xffff) == (int)ModifierKey.MOD_CONTROL && (m.LParam.ToInt32() >> 16) == (int)Keys.PrintScreen)
                     HotKeyPressed(this, EventArgs.Empty, HotKey.CONTROL_PrintScreen);
-                else if ((m.LParam.ToInt32() & 0xffff) == (int)ModifierKey.MOD_ALT && (m.LParam.ToInt32() >> 16) == 44)
+                else if ((m.LParam.ToInt32() & 0xffff) == (int)ModifierKey.MOD_ALT && (m.LParam.ToInt32() >> 16) == (int)Keys.PrintScreen)
                     HotKeyPressed(this, EventArgs.Empty, HotKey.ALT_PrintScreen);
-                else if ((m.LParam.ToInt32() >> 16) == 44)
+                else if ((m.LParam.ToInt32() >> 16) == (int)Keys.PrintScreen)
                     HotKeyPressed(this, EventArgs.Empty, HotKey.PrintScreen);
             }
 		}
