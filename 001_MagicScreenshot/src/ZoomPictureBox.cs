@@ -31,7 +31,7 @@ namespace Magic_Screenshot
             {
                 // The size test loads the file at ImageLocation, not Image, and disposes that copy
                 // afterwards.
-                using (Image img = Image.FromFile(ImageLocation) as Image)
+                using (Image img = Image.FromFile(ImageLocation))
                 {
                     // An image with either side at or below these limits is drawn unscaled by the
                     // base class, and switching to CenterImage keeps later paints out of this
@@ -51,19 +51,19 @@ namespace Magic_Screenshot
                 }
                 float imageWidth = 0;
                 float imageHeight = 0;
-                float scaleFactorH = (float)this.Width / (float)Image.Width;
-                float scaleFactorV = (float)this.Height / (float)Image.Height;
+                float scaleFactorH = (float)this.Width / Image.Width;
+                float scaleFactorV = (float)this.Height / Image.Height;
                 // The smaller factor fits both sides: an 800x400 image in a 400x300 control gives
                 // 0.5, drawing 400x200 at y 50.
                 if (scaleFactorH < scaleFactorV)
                 {
-                    imageWidth = (float)(Image.Width * scaleFactorH);
-                    imageHeight = (float)(Image.Height * scaleFactorH);
+                    imageWidth = Image.Width * scaleFactorH;
+                    imageHeight = Image.Height * scaleFactorH;
                 }
                 else
                 {
-                    imageWidth = (float)(Image.Width * scaleFactorV);
-                    imageHeight = (float)(Image.Height * scaleFactorV);
+                    imageWidth = Image.Width * scaleFactorV;
+                    imageHeight = Image.Height * scaleFactorV;
                 }
                 pe.Graphics.DrawImage(Image,
                                      (this.Width - imageWidth) / 2,
