@@ -335,7 +335,7 @@ namespace ScreenshotAPI
             finally
             {
                 if (graph != null)
-                    ((IDisposable)graph).Dispose();
+                    graph.Dispose();
             }
         }
 
