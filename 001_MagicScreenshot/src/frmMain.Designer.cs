@@ -88,7 +88,7 @@ namespace Magic_Screenshot
             this.pbExit.TabIndex = 11;
             this.pbExit.TabStop = false;
             this.pbExit.MouseLeave += new System.EventHandler(this.pbExit_MouseLeave);
-            this.pbExit.Click += new System.EventHandler(this.pictureBox2_Click);
+            this.pbExit.Click += new System.EventHandler(this.pbExit_Click);
             this.pbExit.MouseHover += new System.EventHandler(this.pbExit_MouseHover);
             // 
             // pictureBox1

@@ -100,7 +100,7 @@ namespace Magic_Screenshot
                     // shortcut cannot start a second capture. If construction throws, it is
                     // lowered again so the user can retry.
                     Screenshot.WasScreenshot = true;
-                    frmSending ss = new frmSending(frmSending.TypeScreenshot.PieceScreenShot);
+                    new frmSending(frmSending.TypeScreenshot.PieceScreenShot);
                 }
                 catch (Exception ex)
                 {
@@ -121,7 +121,7 @@ namespace Magic_Screenshot
                     // when starting the capture fails.
                     Screenshot.WasScreenshot = true;
                     Visible = false;
-                    frmSending ss = new frmSending(frmSending.TypeScreenshot.FullScreenShot);
+                    new frmSending(frmSending.TypeScreenshot.FullScreenShot);
                 }
                 catch (Exception ex)
                 {
@@ -211,7 +211,7 @@ namespace Magic_Screenshot
                 }
                 if (e.Control && e.KeyCode == Keys.E)
                 {
-                    pictureBox2_Click(new object(), EventArgs.Empty);
+                    pbExit_Click(new object(), EventArgs.Empty);
                 }
                 if (e.Control && e.KeyCode == Keys.D)
                 {
@@ -401,7 +401,7 @@ namespace Magic_Screenshot
                 new Bitmap(thisExe.GetManifestResourceStream("Magic_Screenshot.images." + CultureInfo.CurrentUICulture.Name.Replace('-', '_') + ".btn_settings.jpg"));
         }
 
-        private void pictureBox2_Click(object sender, EventArgs e)
+        private void pbExit_Click(object sender, EventArgs e)
         {
             // Wired to pbExit and to Ctrl+E, and ends the whole application.
             Application.Exit();
