@@ -90,8 +90,7 @@ namespace Magic_Screenshot
                 {
                     Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + Path.DirectorySeparatorChar + "PelleTix");
                 }
-                string x = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + Path.DirectorySeparatorChar + "PelleTix";
-                return x + Path.DirectorySeparatorChar;
+                return Environment.GetFolderPath(Environment.SpecialFolder.Personal) + Path.DirectorySeparatorChar + "PelleTix" + Path.DirectorySeparatorChar;
             }
             catch (Exception ex)
             {
@@ -110,8 +109,7 @@ namespace Magic_Screenshot
                 {
                     Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + Path.DirectorySeparatorChar + "PelleTixSys");
                 }
-                string x = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + Path.DirectorySeparatorChar + "PelleTixSys";
-                return x + Path.DirectorySeparatorChar;
+                return Environment.GetFolderPath(Environment.SpecialFolder.Personal) + Path.DirectorySeparatorChar + "PelleTixSys" + Path.DirectorySeparatorChar;
             }
             catch (Exception ex)
             {
