@@ -5,7 +5,7 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 port=${PORT:-8731}
-bin=001_MagicScreenshot/bin/Debug/net48
+bin=MagicScreenshot/bin/Debug/net48
 mono stubs/WebServices/bin/Debug/net48/WebServices.exe "$port" "${STUB_DATA:-$HOME/PelleTixStub}" &
 stub=$!
 trap 'kill $stub' EXIT
